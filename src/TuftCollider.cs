@@ -156,7 +156,7 @@ public class TuftCollider : MonoBehaviour
 		// The direction display tracks this car while it is boarded, and EnableTuft points it back
 		// at the character.
 		dash.GetComponent<JShowDirection>().car=gameObject;
-		dash.GetComponent<JShowDirection>().finish.who=gameObject.rigidbody;
+		dash.GetComponent<JShowDirection>().finish.who=gameObject.GetComponent<Rigidbody>();
 	}
 	
 	
@@ -190,7 +190,7 @@ public class TuftCollider : MonoBehaviour
 		
 		
 		dash.GetComponent<JShowDirection>().car=third;
-		dash.GetComponent<JShowDirection>().finish.who=third.rigidbody;
+		dash.GetComponent<JShowDirection>().finish.who=third.GetComponent<Rigidbody>();
 		
 	}
 	
