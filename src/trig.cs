@@ -119,7 +119,7 @@ public class trig : MonoBehaviour {
 				GameObject.FindGameObjectWithTag("AircraftPropeller").GetComponent<UnitySampleAssets.Vehicles.Aeroplane.AeroplaneController>().Immobilize();
 				GameObject.FindGameObjectWithTag("AircraftPropeller").GetComponent<UnitySampleAssets.Vehicles.Aeroplane.AeroplaneUserControl4Axis> ().enabled = false;
 				GameObject.FindGameObjectWithTag("pilot").GetComponent<UnityEngine.Canvas>().enabled=true;
-				GameObject.FindGameObjectWithTag("MobileAircraftControlsRig").GetComponent<UnityEngine.Canvas>().enabled=false;
+				mobileControler.GetComponent<UnityEngine.Canvas>().enabled=false;
 
 				// Deactivating and reactivating the aircraft re-runs its OnDisable/OnEnable after
 				// it is immobilized.

@@ -49,9 +49,13 @@ namespace UnityEngine {
 		public static GameObject FindGameObjectWithTag (string tag) { return scene.Find (g => g.activeSelf && g.tag == tag); }
 		public void SetActive (bool value) { activeSelf = value; }
 		public bool CompareTag (string tag) { return this.tag == tag; }
-		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
-		public T AddComponent<T> () where T : Component, new () {
-			T c = new T { gameObject = this, name = name };
+		public T GetComponent<T> () { return GetComponents<T> ().FirstOrDefault (); }
+		public T[] GetComponents<T> () { return components.OfType<T> ().ToArray (); }
+		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
+		public Component AddComponent (Type componentType) {
+			Component c = (Component)Activator.CreateInstance (componentType);
+			c.gameObject = this;
+			c.name = name;
 			components.Add (c);
 			return c;
 		}
