@@ -40,7 +40,8 @@ public static class City {
 			UnityEngine.Object.Destroy (g);
 
 		Make ("GameControl", typeof (GameControl));
-		Make ("Menu", typeof (But), typeof (Share));
+		Make ("Menu", typeof (But));
+		Make ("Share", typeof (Share));
 		GameObject carCamera = Make ("CarCamera", typeof (Camera), typeof (DirtyLensFlare), typeof (CamManager));
 		Make ("MainCamera", "MainCamera", typeof (Camera), typeof (DirtyLensFlare), typeof (Disable), typeof (DisableCarCamera))
 			.GetComponent<DisableCarCamera> ().carCamera = carCamera;
@@ -84,11 +85,14 @@ public static class City {
 			zone.MyPivot = Make ("Pivot" + i, typeof (Animator));
 			zone.Door = Make ("Gate" + i);
 		}
-		foreach (string sound in new[] { "Door", "Triggaxjik", "Triggaxjik1", "DogTrigger", "Dance Button", "GirlDanceTrig" })
+		foreach (string sound in new[] { "Door", "Dance Button", "GirlDanceTrig" })
 			Make (sound, typeof (AudioSource));
+		// The zones' own sounds stay off until a zone turns them on.
+		foreach (string sound in new[] { "Triggaxjik", "Triggaxjik1", "DogTrigger" })
+			Make (sound, typeof (AudioSource)).GetComponent<AudioSource> ().enabled = false;
 
 		Make ("PoliceZone", typeof (fartrigger), typeof (Animator));
-		Make ("Siren", "policesound", typeof (AudioSource));
+		Make ("Siren", "policesound", typeof (AudioSource)).GetComponent<AudioSource> ().enabled = false;
 		Make ("GirlZone", typeof (fartrigger2)).GetComponent<fartrigger2> ().girl = Make ("Girl", typeof (Animator));
 		Make ("ShopDoor", typeof (ShopExit));
 		Make ("HideZone", typeof (crig));
