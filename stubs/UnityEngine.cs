@@ -150,13 +150,11 @@ namespace UnityEngine {
 	public class Rigidbody : Component { }
 
 	public static class Application {
-		public static int loadedLevel;
 		public static string loadedLevelName = "0";
 		public static string persistentDataPath = Environment.CurrentDirectory;
 		public static bool isEditor;
 
 		public static void LoadLevel (int index) {
-			loadedLevel = index;
 			loadedLevelName = index.ToString ();
 			Console.WriteLine ("loads scene " + index);
 		}
