@@ -102,7 +102,12 @@ public static class City {
 		streaming.obj = new[] { house };
 		streaming.dist = new[] { 50f };
 
-		foreach (string step in new[] { "Awake", "Start" })
+		Broadcast ("Awake", "Start");
+	}
+
+	// Calls each step on every active object, one step after the other, as Unity does.
+	static void Broadcast (params string[] steps) {
+		foreach (string step in steps)
 			foreach (GameObject g in GameObject.scene.ToList ())
 				if (g.activeSelf)
 					g.SendMessage (step);
@@ -130,10 +135,7 @@ public static class City {
 				break;
 			case "frame":
 				GUI.pressed = rest;
-				foreach (string step in new[] { "FixedUpdate", "Update", "LateUpdate", "OnGUI" })
-					foreach (GameObject g in GameObject.scene.ToList ())
-						if (g.activeSelf)
-							g.SendMessage (step);
+				Broadcast ("FixedUpdate", "Update", "LateUpdate", "OnGUI");
 				GUI.pressed = null;
 				break;
 			case "move":
