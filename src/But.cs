@@ -6,7 +6,7 @@ public class But : MonoBehaviour {
 	GameObject CarTiltControlWithButtons;
 	
 	void Start(){
-		AdmobVNTIS_Interstitial AdsVNTIS = AdmobVNTIS_Interstitial._get();
+		AdmobVNTIS_Interstitial._get();
 		string FixRadeonPro=" YOUR_ADMOB_AD_UNIT_ID";
 	}
 	

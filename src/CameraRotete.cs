@@ -17,8 +17,7 @@ public class CameraRotete : MonoBehaviour {
 	void Start () {
 
 
-		AdmobVNTIS_Interstitial m_myAdmobVNTIS_Interstitial;
-		m_myAdmobVNTIS_Interstitial = AdmobVNTIS_Interstitial._get ();
+		AdmobVNTIS_Interstitial._get ();
 
 
 		// Door stays hidden until zone 3 is entered. Any exit from this zone hides it again.

@@ -7,8 +7,7 @@ public class ShopExit : MonoBehaviour {
 	void Start () {
 
 
-		AdmobVNTIS_Interstitial m_myAdmobVNTIS_Interstitial;
-		m_myAdmobVNTIS_Interstitial = AdmobVNTIS_Interstitial._get ();
+		AdmobVNTIS_Interstitial._get ();
 
 
 
