@@ -7,7 +7,7 @@ public class But : MonoBehaviour {
 	
 	void Start(){
 		AdmobVNTIS_Interstitial._get();
-		string FixRadeonPro=" YOUR_ADMOB_AD_UNIT_ID";
+		string adUnitId=" YOUR_ADMOB_AD_UNIT_ID";
 	}
 	
 

@@ -21,7 +21,7 @@ public class TuftAircraftCollider : MonoBehaviour {
 	UnityEngine.UI.Button drB;
 	UnityEngine.UI.Button wkB;
 	
-	GameObject a;
+	GameObject touchpad;
 	
 	bool drive;
 	bool walk;
@@ -88,10 +88,10 @@ public class TuftAircraftCollider : MonoBehaviour {
 			}
 			});
 		
-		a=GameObject.Find("LookUpAndDownTouchpad");
+		touchpad=GameObject.Find("LookUpAndDownTouchpad");
 		// Switching the touchpad off and on reruns its components' OnDisable and OnEnable.
-		a.SetActive(false);
-		a.SetActive(true);
+		touchpad.SetActive(false);
+		touchpad.SetActive(true);
 		
 	}
 	
